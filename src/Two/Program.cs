@@ -1,0 +1,345 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+
+namespace Two
+{
+    class Program
+    {
+
+        static void Main(string[] args)
+        {
+         
+
+            DailyValues objDailyValues = new DailyValues();
+            // Must run before any file is parsed: FromCsv and FromCsv15 keep only rows whose
+            // symbol is found in the static list this fills, so with an empty list every row would
+            // come back null.
+            objDailyValues.Stocks();
+
+            List<DailyValues> TwoDaysData = File.ReadAllLines("C:\\TwoDays\\BhavaCopy\\cm07MAR2019bhav.csv").Skip(1).Select(v => DailyValues.FromCsv(v)).ToList();
+            // FromCsv returns null for rows that are not on the watch list, are not EQ, or fail to
+            // parse. Each list is stripped of these before matching.
+            TwoDaysData.RemoveAll(item => item == null);
+            List<DailyValues> YesterdayData = File.ReadAllLines("C:\\TwoDays\\BhavaCopy\\cm08MAR2019bhav.csv").Skip(1).Select(v => DailyValues.FromCsv(v)).ToList();
+            YesterdayData.RemoveAll(item => item == null);
+            List<DailyValues> TodayData15 = File.ReadAllLines("C:\\TwoDays\\BhavaCopy\\15Min\\11-03-2019.csv").Skip(1).Select(v => DailyValues.FromCsv15(v)).ToList();
+            TodayData15.RemoveAll(item => item == null);
+            // The returned list is always empty; all results go to the console.
+            var ProcessedData=DailyValues.ProcessData(TwoDaysData, YesterdayData, TodayData15);
+        }
+        static DailyValues OnePercent(List<DailyValues> values)
+        {
+            return null;
+        }
+
+        private class DailyValues
+        {
+            /// <summary>
+            /// This is the shared watch list of symbols. It is static so that the static parsers
+            /// can read what the Stocks method added on an instance.
+            /// </summary>
+            public static List<string> primes = new List<string>();
+            public static List<string> ProcessData(List<DailyValues> TwoDays, List<DailyValues> Yesterday, List<DailyValues> Today)
+            {
+                List<string> lsString = new List<string>();
+                List<DailyValues> lsDailyValues = new List<DailyValues>();
+                
+                Console.WriteLine("TwoDaysHigh TwoDaysLow YesterdayHigh YesterdayLow YesterdayClose Symbol");
+                // Every share in both daily files is matched with every row for it in today's
+                // file, so each matching today row prints its own result line. The cost is the
+                // product of the three list sizes.
+                foreach (dynamic itemtwo in TwoDays)
+                {
+                    foreach (dynamic itemYesterday in Yesterday)
+                    {
+
+                        if (itemtwo.Symbol == itemYesterday.Symbol)
+                        {
+                            
+                            foreach (dynamic itemtoday in Today)
+                            {
+                                
+                                
+                                if (itemtwo.Symbol == itemtoday.Symbol)
+                                {
+                                    var TwoHigh = itemtwo.High;
+                                    var TwoLow = itemtwo.Low;
+                                    var YestHigh = itemYesterday.High;
+                                    var YestLow = itemYesterday.Low;
+                                    var YestClose = itemYesterday.Close;
+                                    var TodayHigh = itemtoday.High;
+                                    var TodayLow = itemtoday.Low;
+
+                                    bool boolTwoHigh = false;
+                                    // Each test is inclusive at both ends. For example, with
+                                    // today's low 100 and high 110, a value of exactly 100 or 110
+                                    // counts as inside the range.
+                                    if (TwoHigh >= TodayLow && TwoHigh <= TodayHigh)
+                                    {
+
+                                        boolTwoHigh = true;
+                                    }
+                                    bool boolTwoLow = false;
+                                    if (TwoLow >= TodayLow && TwoLow <= TodayHigh)
+                                    {
+
+                                        boolTwoLow = true;
+                                    }
+                                    bool boolYestHigh = false;
+                                    if (YestHigh >= TodayLow && YestHigh <= TodayHigh)
+                                    {
+
+                                        boolYestHigh = true;
+                                    }
+                                    bool boolYestLow = false;
+                                    if (YestLow >= TodayLow && YestLow <= TodayHigh)
+                                    {
+
+                                        boolYestLow = true;
+                                    }
+                                    bool boolYestClose = false;
+                                    if (YestClose >= TodayLow && YestClose <= TodayHigh)
+                                    {
+
+                                        boolYestClose = true;
+                                    }
+
+                                    // The columns are printed in the same order as the header,
+                                    // with the symbol last. The header labels give each flag its
+                                    // meaning.
+                                    Console.WriteLine(boolTwoHigh + " " + boolTwoLow + " " +boolYestHigh+" "+boolYestLow+" "+boolYestClose+" " + itemtoday.Symbol);
+                                   
+
+                                }
+
+                            }
+
+                        }
+
+                    }
+                }
+
+                // Waits for a key so the console window stays open; the method does not return
+                // until Enter is pressed.
+                Console.ReadLine();
+                return lsString;
+            }
+            public static string removeescape(string value)
+            {
+                // Removes every double quote anywhere in the field, not only at the ends.
+                // Splitting on commas first means a quoted field that contains a comma would still
+                // break apart.
+                string retValue = value.Replace("\"", "");
+                return retValue;
+            }
+            private string Symbol;
+            private decimal Open;
+
+
+            private decimal High;
+            private decimal Low;
+            private decimal LastTradedPrice;
+            private decimal Per;
+            private decimal Close;
+            private decimal TwoHigh;
+            private decimal TwoLow;
+            private decimal YestHigh;
+            private decimal YestLow;
+            private decimal YestClose;
+            private bool boolTwoHigh;
+            private bool boolTwoLow;
+            private bool boolYestHigh;
+            private bool boolYestLow;
+            private bool boolYestClose;
+            /// <summary>
+            /// Appends the symbols on each call and never clears the list, so calling it twice adds
+            /// each one twice. Because the parsers use FirstOrDefault, the duplicates do not change
+            /// which rows are kept.
+            /// </summary>
+            public void Stocks()
+            {
+                primes.Add("ADANIPOWER");
+                primes.Add("ALBK");
+                primes.Add("SAIL");
+                primes.Add("NATIONALUM");
+                primes.Add("NBCC");
+                primes.Add("JISLJALEQS");
+                primes.Add("BHEL");
+                primes.Add("TATAPOWER");
+                primes.Add("MRPL");
+                primes.Add("UNIONBANK");
+                primes.Add("PCJEWELLER");
+                primes.Add("PNB");
+                primes.Add("FEDERALBNK");
+                primes.Add("BEL");
+                primes.Add("ARVIND");
+                primes.Add("BANKINDIA");
+                primes.Add("ASHOKLEY");
+                primes.Add("TATAMTRDVR");
+                primes.Add("INDIACEM");
+                primes.Add("ORIENTBANK");
+                primes.Add("NCC");
+                primes.Add("GSFC");
+                primes.Add("NMDC");
+                primes.Add("BSOFT");
+                primes.Add("PFC");
+                primes.Add("ENGINERSIN");
+                primes.Add("BANKBARODA");
+                primes.Add("MANAPPURAM");
+                primes.Add("KTKBANK");
+                primes.Add("EQUITAS");
+                primes.Add("RELINFRA");
+                primes.Add("ADANIENT");
+                primes.Add("L&TFH");
+                primes.Add("DHFL");
+                primes.Add("RECLTD");
+                primes.Add("IRB");
+                primes.Add("NTPC");
+                primes.Add("IOC");
+                primes.Add("ONGC");
+                primes.Add("CASTROLIND");
+                primes.Add("JINDALSTEL");
+                primes.Add("MOTHERSUMI");
+                primes.Add("VEDL");
+                primes.Add("DLF");
+                primes.Add("OIL");
+                primes.Add("RELCAPITAL");
+                primes.Add("TATAMOTORS");
+                primes.Add("POWERGRID");
+                primes.Add("TATAGLOBAL");
+                primes.Add("DCBBANK");
+                primes.Add("HINDALCO");
+                primes.Add("APOLLOTYRE");
+                primes.Add("VGUARD");
+                primes.Add("AMBUJACEM");
+                primes.Add("EXIDEIND");
+                primes.Add("PETRONET");
+                primes.Add("YESBANK");
+                primes.Add("COALINDIA");
+                primes.Add("JETAIRWAYS");
+                primes.Add("HINDPETRO");
+                primes.Add("TORNTPOWER");
+                primes.Add("INDIANB");
+                primes.Add("CANBK");
+                primes.Add("CHENNPETRO");
+                primes.Add("WIPRO");
+                primes.Add("HINDZINC");
+                primes.Add("SBIN");
+                primes.Add("CANFINHOME");
+                primes.Add("JSWSTEEL");
+                primes.Add("IGL");
+                primes.Add("ITC");
+                primes.Add("BERGEPAINT");
+                primes.Add("INFRATEL");
+                primes.Add("BHARTIARTL");
+                primes.Add("UJJIVAN");
+                primes.Add("ICICIPRULI");
+                primes.Add("CADILAHC");
+                primes.Add("MARICO");
+                primes.Add("ADANIPORTS");
+                primes.Add("GAIL");
+                primes.Add("HEXAWARE");
+                primes.Add("ICICIBANK");
+                primes.Add("BPCL");
+                primes.Add("MFSL");
+                primes.Add("KSCL");
+                primes.Add("WOCKPHARMA");
+                primes.Add("DABUR");
+                primes.Add("M&MFIN");
+                primes.Add("STAR");
+                primes.Add("SUNPHARMA");
+                primes.Add("REPCOHOME");
+                primes.Add("ZEEL");
+                primes.Add("TVSMOTOR");
+                primes.Add("CONCOR");
+                primes.Add("LICHSGFIN");
+                primes.Add("GODREJIND");
+            }
+            public static DailyValues FromCsv(string csvLine)
+            {
+                string[] values = csvLine.Split(',');
+                DailyValues dailyValues = new DailyValues();
+                try
+                {
+                    string Symbol = Convert.ToString(removeescape(values[0]));
+                    string Series = Convert.ToString(removeescape(values[1]));
+                    // Contains is a substring test run against each watch-list entry, so a file
+                    // symbol like "BANK" or "OIL" passes whenever any listed name contains it; it
+                    // is not an exact match. An empty symbol also matches the first entry.
+                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck.Contains(Symbol));
+                    if (FirstOrDefault != null)
+                    {
+                        // Only the "EQ" series is kept, so a symbol that appears under other
+                        // series yields at most one row per daily file.
+                        if (Series == "EQ")
+                        {
+                            dailyValues.Symbol = Convert.ToString(removeescape(values[0]));
+                            dailyValues.Open = Convert.ToDecimal(removeescape(values[2]));
+                            dailyValues.High = Convert.ToDecimal(removeescape(values[3]));
+                            dailyValues.Low = Convert.ToDecimal(removeescape(values[4]));
+                            dailyValues.Close = Convert.ToDecimal(removeescape(values[5]));
+                        }
+                        else
+                        {
+                            dailyValues = null;
+                            return dailyValues;
+                        }
+                    }
+                    else
+                    {
+                        dailyValues = null;
+                        return dailyValues;
+                    }
+                }
+                catch (Exception)
+                {
+                    dailyValues = null;
+                    return dailyValues;
+                }
+                return dailyValues;
+            }
+            public static DailyValues FromCsv15(string csvLine)
+            {
+                string[] values = csvLine.Split(',');
+                DailyValues dailyValues = new DailyValues();
+                try
+                {
+                    string Symbol = Convert.ToString(removeescape(values[0]));
+                    string Series = Convert.ToString(removeescape(values[1]));
+                    // Same loose match as FromCsv: a watch-list entry containing the file's symbol
+                    // is enough, and an empty symbol matches the first entry.
+                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck.Contains(Symbol));
+                    if (FirstOrDefault != null)
+                    {
+
+                        dailyValues.Symbol = Convert.ToString(removeescape(values[0]));
+                        // The 15-minute file has no series column used here, so prices start at
+                        // column 1, one earlier than the daily file. Column 1 is still read as
+                        // Series above, but that value is never checked.
+                        dailyValues.Open = Convert.ToDecimal(removeescape(values[1]));
+                        dailyValues.High = Convert.ToDecimal(removeescape(values[2]));
+                        dailyValues.Low = Convert.ToDecimal(removeescape(values[3]));
+
+                    }
+                    else
+                    {
+                        dailyValues = null;
+                        return dailyValues;
+                    }
+                }
+                catch (Exception)
+                {
+                    dailyValues = null;
+                    return dailyValues;
+                }
+                return dailyValues;
+            }
+
+
+
+
+        }
+    }
+}
