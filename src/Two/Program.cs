@@ -265,10 +265,8 @@ namespace Two
                 {
                     string Symbol = Convert.ToString(removeescape(values[0]));
                     string Series = Convert.ToString(removeescape(values[1]));
-                    // Contains is a substring test run against each watch-list entry, so a file
-                    // symbol like "BANK" or "OIL" passes whenever any listed name contains it; it
-                    // is not an exact match. An empty symbol also matches the first entry.
-                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck.Contains(Symbol));
+                    // Only a symbol equal to a watch-list entry is kept.
+                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
                     if (FirstOrDefault != null)
                     {
                         // Only the "EQ" series is kept, so a symbol that appears under other
@@ -308,9 +306,8 @@ namespace Two
                 {
                     string Symbol = Convert.ToString(removeescape(values[0]));
                     string Series = Convert.ToString(removeescape(values[1]));
-                    // Same loose match as FromCsv: a watch-list entry containing the file's symbol
-                    // is enough, and an empty symbol matches the first entry.
-                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck.Contains(Symbol));
+                    // Same exact match as FromCsv.
+                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
                     if (FirstOrDefault != null)
                     {
 

@@ -45,6 +45,7 @@ namespace Two.Tests
                     "SBIN,BE,265,290,250,270,270,266",
                     "INFY,EQ,700,710,690,705,705,700",
                     "ITC,EQ,300,301,294,299,299,298",
+                    "BANK,EQ,10,12,8,11,11,10",
                     "BHEL,EQ,60,62,58,61,61,60",
                     "PNB,EQ,80,x82,78,80,80,79" });
                 File.WriteAllLines("C:\\TwoDays\\BhavaCopy\\cm08MAR2019bhav.csv", new[] {
@@ -52,12 +53,14 @@ namespace Two.Tests
                     "SBIN,EQ,270,281,259,260,260,270",
                     "INFY,EQ,705,712,700,710,710,705",
                     "ITC,EQ,296,300,295,297,297,299",
+                    "BANK,EQ,10,12,8,11,11,11",
                     "PNB,EQ,80,82,78,80,80,80" });
                 File.WriteAllLines("C:\\TwoDays\\BhavaCopy\\15Min\\11-03-2019.csv", new[] {
                     "SYMBOL,OPEN,HIGH,LOW,CLOSE",
                     "SBIN,270,280,260,275",
                     "INFY,705,712,700,710",
                     "ITC,296,300,295,298",
+                    "BANK,10,12,8,11",
                     "BHEL,60,62,58,61",
                     "PNB,80,82,78,80" });
 
