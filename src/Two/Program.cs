@@ -27,7 +27,7 @@ namespace Two
             List<DailyValues> TodayData15 = File.ReadAllLines("C:\\TwoDays\\BhavaCopy\\15Min\\11-03-2019.csv").Skip(1).Select(v => DailyValues.FromCsv15(v)).ToList();
             TodayData15.RemoveAll(item => item == null);
             // The returned list is always empty; all results go to the console.
-            var ProcessedData=DailyValues.ProcessData(TwoDaysData, YesterdayData, TodayData15);
+            DailyValues.ProcessData(TwoDaysData, YesterdayData, TodayData15);
         }
         static DailyValues OnePercent(List<DailyValues> values)
         {
@@ -50,15 +50,15 @@ namespace Two
                 // Every share in both daily files is matched with every row for it in today's
                 // file, so each matching today row prints its own result line. The cost is the
                 // product of the three list sizes.
-                foreach (dynamic itemtwo in TwoDays)
+                foreach (DailyValues itemtwo in TwoDays)
                 {
-                    foreach (dynamic itemYesterday in Yesterday)
+                    foreach (DailyValues itemYesterday in Yesterday)
                     {
 
                         if (itemtwo.Symbol == itemYesterday.Symbol)
                         {
                             
-                            foreach (dynamic itemtoday in Today)
+                            foreach (DailyValues itemtoday in Today)
                             {
                                 
                                 
@@ -131,8 +131,7 @@ namespace Two
                 // Removes every double quote anywhere in the field, not only at the ends.
                 // Splitting on commas first means a quoted field that contains a comma would still
                 // break apart.
-                string retValue = value.Replace("\"", "");
-                return retValue;
+                return value.Replace("\"", "");
             }
             private string Symbol;
             private decimal Open;
@@ -263,8 +262,8 @@ namespace Two
                 DailyValues dailyValues = new DailyValues();
                 try
                 {
-                    string Symbol = Convert.ToString(removeescape(values[0]));
-                    string Series = Convert.ToString(removeescape(values[1]));
+                    string Symbol = removeescape(values[0]);
+                    string Series = removeescape(values[1]);
                     // Only a symbol equal to a watch-list entry is kept.
                     string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
                     if (FirstOrDefault != null)
@@ -273,7 +272,7 @@ namespace Two
                         // series yields at most one row per daily file.
                         if (Series == "EQ")
                         {
-                            dailyValues.Symbol = Convert.ToString(removeescape(values[0]));
+                            dailyValues.Symbol = removeescape(values[0]);
                             dailyValues.Open = Convert.ToDecimal(removeescape(values[2]));
                             dailyValues.High = Convert.ToDecimal(removeescape(values[3]));
                             dailyValues.Low = Convert.ToDecimal(removeescape(values[4]));
@@ -304,14 +303,14 @@ namespace Two
                 DailyValues dailyValues = new DailyValues();
                 try
                 {
-                    string Symbol = Convert.ToString(removeescape(values[0]));
-                    string Series = Convert.ToString(removeescape(values[1]));
+                    string Symbol = removeescape(values[0]);
+                    string Series = removeescape(values[1]);
                     // Same exact match as FromCsv.
                     string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
                     if (FirstOrDefault != null)
                     {
 
-                        dailyValues.Symbol = Convert.ToString(removeescape(values[0]));
+                        dailyValues.Symbol = removeescape(values[0]);
                         // The 15-minute file has no series column used here, so prices start at
                         // column 1, one earlier than the daily file. Column 1 is still read as
                         // Series above, but that value is never checked.
