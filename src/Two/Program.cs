@@ -265,8 +265,8 @@ namespace Two
                     string Symbol = removeescape(values[0]);
                     string Series = removeescape(values[1]);
                     // Only a symbol equal to a watch-list entry is kept.
-                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
-                    if (FirstOrDefault != null)
+                    string watchedSymbol = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
+                    if (watchedSymbol != null)
                     {
                         // Only the "EQ" series is kept, so a symbol that appears under other
                         // series yields at most one row per daily file.
@@ -306,8 +306,8 @@ namespace Two
                     string Symbol = removeescape(values[0]);
                     string Series = removeescape(values[1]);
                     // Same exact match as FromCsv.
-                    string FirstOrDefault = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
-                    if (FirstOrDefault != null)
+                    string watchedSymbol = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
+                    if (watchedSymbol != null)
                     {
 
                         dailyValues.Symbol = removeescape(values[0]);
