@@ -40,7 +40,7 @@ namespace Two
             /// This is the shared watch list of symbols. It is static so that the static parsers
             /// can read what the Stocks method added on an instance.
             /// </summary>
-            public static List<string> primes = new List<string>();
+            public static List<string> watchList = new List<string>();
             public static List<string> ProcessData(List<DailyValues> TwoDays, List<DailyValues> Yesterday, List<DailyValues> Today)
             {
                 List<string> lsString = new List<string>();
@@ -159,102 +159,102 @@ namespace Two
             /// </summary>
             public void Stocks()
             {
-                primes.Add("ADANIPOWER");
-                primes.Add("ALBK");
-                primes.Add("SAIL");
-                primes.Add("NATIONALUM");
-                primes.Add("NBCC");
-                primes.Add("JISLJALEQS");
-                primes.Add("BHEL");
-                primes.Add("TATAPOWER");
-                primes.Add("MRPL");
-                primes.Add("UNIONBANK");
-                primes.Add("PCJEWELLER");
-                primes.Add("PNB");
-                primes.Add("FEDERALBNK");
-                primes.Add("BEL");
-                primes.Add("ARVIND");
-                primes.Add("BANKINDIA");
-                primes.Add("ASHOKLEY");
-                primes.Add("TATAMTRDVR");
-                primes.Add("INDIACEM");
-                primes.Add("ORIENTBANK");
-                primes.Add("NCC");
-                primes.Add("GSFC");
-                primes.Add("NMDC");
-                primes.Add("BSOFT");
-                primes.Add("PFC");
-                primes.Add("ENGINERSIN");
-                primes.Add("BANKBARODA");
-                primes.Add("MANAPPURAM");
-                primes.Add("KTKBANK");
-                primes.Add("EQUITAS");
-                primes.Add("RELINFRA");
-                primes.Add("ADANIENT");
-                primes.Add("L&TFH");
-                primes.Add("DHFL");
-                primes.Add("RECLTD");
-                primes.Add("IRB");
-                primes.Add("NTPC");
-                primes.Add("IOC");
-                primes.Add("ONGC");
-                primes.Add("CASTROLIND");
-                primes.Add("JINDALSTEL");
-                primes.Add("MOTHERSUMI");
-                primes.Add("VEDL");
-                primes.Add("DLF");
-                primes.Add("OIL");
-                primes.Add("RELCAPITAL");
-                primes.Add("TATAMOTORS");
-                primes.Add("POWERGRID");
-                primes.Add("TATAGLOBAL");
-                primes.Add("DCBBANK");
-                primes.Add("HINDALCO");
-                primes.Add("APOLLOTYRE");
-                primes.Add("VGUARD");
-                primes.Add("AMBUJACEM");
-                primes.Add("EXIDEIND");
-                primes.Add("PETRONET");
-                primes.Add("YESBANK");
-                primes.Add("COALINDIA");
-                primes.Add("JETAIRWAYS");
-                primes.Add("HINDPETRO");
-                primes.Add("TORNTPOWER");
-                primes.Add("INDIANB");
-                primes.Add("CANBK");
-                primes.Add("CHENNPETRO");
-                primes.Add("WIPRO");
-                primes.Add("HINDZINC");
-                primes.Add("SBIN");
-                primes.Add("CANFINHOME");
-                primes.Add("JSWSTEEL");
-                primes.Add("IGL");
-                primes.Add("ITC");
-                primes.Add("BERGEPAINT");
-                primes.Add("INFRATEL");
-                primes.Add("BHARTIARTL");
-                primes.Add("UJJIVAN");
-                primes.Add("ICICIPRULI");
-                primes.Add("CADILAHC");
-                primes.Add("MARICO");
-                primes.Add("ADANIPORTS");
-                primes.Add("GAIL");
-                primes.Add("HEXAWARE");
-                primes.Add("ICICIBANK");
-                primes.Add("BPCL");
-                primes.Add("MFSL");
-                primes.Add("KSCL");
-                primes.Add("WOCKPHARMA");
-                primes.Add("DABUR");
-                primes.Add("M&MFIN");
-                primes.Add("STAR");
-                primes.Add("SUNPHARMA");
-                primes.Add("REPCOHOME");
-                primes.Add("ZEEL");
-                primes.Add("TVSMOTOR");
-                primes.Add("CONCOR");
-                primes.Add("LICHSGFIN");
-                primes.Add("GODREJIND");
+                watchList.Add("ADANIPOWER");
+                watchList.Add("ALBK");
+                watchList.Add("SAIL");
+                watchList.Add("NATIONALUM");
+                watchList.Add("NBCC");
+                watchList.Add("JISLJALEQS");
+                watchList.Add("BHEL");
+                watchList.Add("TATAPOWER");
+                watchList.Add("MRPL");
+                watchList.Add("UNIONBANK");
+                watchList.Add("PCJEWELLER");
+                watchList.Add("PNB");
+                watchList.Add("FEDERALBNK");
+                watchList.Add("BEL");
+                watchList.Add("ARVIND");
+                watchList.Add("BANKINDIA");
+                watchList.Add("ASHOKLEY");
+                watchList.Add("TATAMTRDVR");
+                watchList.Add("INDIACEM");
+                watchList.Add("ORIENTBANK");
+                watchList.Add("NCC");
+                watchList.Add("GSFC");
+                watchList.Add("NMDC");
+                watchList.Add("BSOFT");
+                watchList.Add("PFC");
+                watchList.Add("ENGINERSIN");
+                watchList.Add("BANKBARODA");
+                watchList.Add("MANAPPURAM");
+                watchList.Add("KTKBANK");
+                watchList.Add("EQUITAS");
+                watchList.Add("RELINFRA");
+                watchList.Add("ADANIENT");
+                watchList.Add("L&TFH");
+                watchList.Add("DHFL");
+                watchList.Add("RECLTD");
+                watchList.Add("IRB");
+                watchList.Add("NTPC");
+                watchList.Add("IOC");
+                watchList.Add("ONGC");
+                watchList.Add("CASTROLIND");
+                watchList.Add("JINDALSTEL");
+                watchList.Add("MOTHERSUMI");
+                watchList.Add("VEDL");
+                watchList.Add("DLF");
+                watchList.Add("OIL");
+                watchList.Add("RELCAPITAL");
+                watchList.Add("TATAMOTORS");
+                watchList.Add("POWERGRID");
+                watchList.Add("TATAGLOBAL");
+                watchList.Add("DCBBANK");
+                watchList.Add("HINDALCO");
+                watchList.Add("APOLLOTYRE");
+                watchList.Add("VGUARD");
+                watchList.Add("AMBUJACEM");
+                watchList.Add("EXIDEIND");
+                watchList.Add("PETRONET");
+                watchList.Add("YESBANK");
+                watchList.Add("COALINDIA");
+                watchList.Add("JETAIRWAYS");
+                watchList.Add("HINDPETRO");
+                watchList.Add("TORNTPOWER");
+                watchList.Add("INDIANB");
+                watchList.Add("CANBK");
+                watchList.Add("CHENNPETRO");
+                watchList.Add("WIPRO");
+                watchList.Add("HINDZINC");
+                watchList.Add("SBIN");
+                watchList.Add("CANFINHOME");
+                watchList.Add("JSWSTEEL");
+                watchList.Add("IGL");
+                watchList.Add("ITC");
+                watchList.Add("BERGEPAINT");
+                watchList.Add("INFRATEL");
+                watchList.Add("BHARTIARTL");
+                watchList.Add("UJJIVAN");
+                watchList.Add("ICICIPRULI");
+                watchList.Add("CADILAHC");
+                watchList.Add("MARICO");
+                watchList.Add("ADANIPORTS");
+                watchList.Add("GAIL");
+                watchList.Add("HEXAWARE");
+                watchList.Add("ICICIBANK");
+                watchList.Add("BPCL");
+                watchList.Add("MFSL");
+                watchList.Add("KSCL");
+                watchList.Add("WOCKPHARMA");
+                watchList.Add("DABUR");
+                watchList.Add("M&MFIN");
+                watchList.Add("STAR");
+                watchList.Add("SUNPHARMA");
+                watchList.Add("REPCOHOME");
+                watchList.Add("ZEEL");
+                watchList.Add("TVSMOTOR");
+                watchList.Add("CONCOR");
+                watchList.Add("LICHSGFIN");
+                watchList.Add("GODREJIND");
             }
             public static DailyValues FromCsv(string csvLine)
             {
@@ -265,7 +265,7 @@ namespace Two
                     string Symbol = removeescape(values[0]);
                     string Series = removeescape(values[1]);
                     // Only a symbol equal to a watch-list entry is kept.
-                    string watchedSymbol = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
+                    string watchedSymbol = watchList.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
                     if (watchedSymbol != null)
                     {
                         // Only the "EQ" series is kept, so a symbol that appears under other
@@ -306,7 +306,7 @@ namespace Two
                     string Symbol = removeescape(values[0]);
                     string Series = removeescape(values[1]);
                     // Same exact match as FromCsv.
-                    string watchedSymbol = primes.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
+                    string watchedSymbol = watchList.FirstOrDefault(stringToCheck => stringToCheck == Symbol);
                     if (watchedSymbol != null)
                     {
 
