@@ -7,11 +7,11 @@ namespace two
     {
         static void Main(string[] args)
         {
-            string kalk = "ade school";
+            string text = "ade school";
             string [] array;
 
             // Joining with the same separator prints the original text unchanged.
-            array = kalk.Split(' ');
+            array = text.Split(' ');
 
             Console.Write(string.Join(" ", array));
         }   
